@@ -103,11 +103,12 @@ public class Scene
                 Frame();
                 break;
             case "hit":
-                if (Figure == null)
+                GameObject figure = Figure;
+                if (figure == null)
                 {
                     return "no figure to hit";
                 }
-                Touch(Figure);
+                Touch(figure);
                 break;
             case "limit": Touch(limit); break;
             default: return "unknown command: " + line;
