@@ -26,7 +26,7 @@ public class LineCreator : MonoBehaviour
 
 
     /// <summary>
-    /// Hides the game-over panel, returns the player to its start point and zeroes the score.
+    /// Hides the game-over panel, returns the player at rest to its start point and zeroes the score.
     /// </summary>
     public void replay()//replay function baiscly changes the gameobejct active state to false and puts the player back to position and reset score to 0
     {
@@ -34,14 +34,15 @@ public class LineCreator : MonoBehaviour
         
         // Same start position as MenuSlider uses, so all three resets must be changed together.
         plyr.gameObject.transform.position = new Vector3(0f, 12f, -9.67f);
+        plyr.rb.velocity = Vector2.zero;
         plyr.score = 0;
         plyr.scoretext.text = plyr.score.ToString();
     }
 
     /// <summary>
-    /// Mouse-down is polled in FixedUpdate, so a click falling between physics steps can be missed.
+    /// Mouse-down is polled once a frame, so each click places one figure.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         if (Input.GetMouseButtonDown(0))
         {

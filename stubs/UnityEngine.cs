@@ -91,6 +91,7 @@ namespace UnityEngine
     public struct Vector2
     {
         public float x, y;
+        public static Vector2 zero => default;
     }
 
     public struct Vector3
@@ -135,6 +136,7 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public RigidbodyType2D bodyType;
+        public Vector2 velocity;
         bool sleeping;
 
         public void Sleep() => sleeping = true;

@@ -106,8 +106,10 @@ public class JobTests
     {
         Scene scene = Played();
         scene.Command("limit");
+        scene.player.rb.velocity.y = -20f;
         scene.Command("replay");
         Assert.False(scene.player.gameoverpnl.activeSelf);
+        Assert.Equal(0f, scene.player.rb.velocity.y);
         AssertReset(scene);
     }
 
