@@ -121,7 +121,6 @@ public class Scene
     {
         foreach (GameObject go in GameObject.scene.ToArray())
         {
-            go.SendMessage("FixedUpdate");
             go.SendMessage("Update");
         }
         Input.mouseButtonDown = false;
