@@ -59,7 +59,7 @@ public class LineCreator : MonoBehaviour
             instantPOS.transform.position = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             mousePos = instantPOS.transform;
             // Keeps the click's x and y but sets z just in front of goatposition.
-            mousePos.position = new Vector3(mousePos.transform.position.x, mousePos.transform.position.y, goatposition.transform.position.z + 0.3f);
+            mousePos.position = new Vector3(mousePos.position.x, mousePos.position.y, goatposition.transform.position.z + 0.3f);
             Debug.Log("enter instantiat");
             // Must run before Instantiate, because randomPlayer writes the currentsprite used just
             // below.
