@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // One class, so the tests that share the engine's static state never run at once.
-public class JobTests
+public class GameTests
 {
     static readonly Vector3 start = new Vector3(0f, 12f, -9.67f);
 
